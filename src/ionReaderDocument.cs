@@ -69,13 +69,9 @@ namespace ionReaderLite
 		{
 			if(fileLoaded)
 			{
-				// Only a backslash counts as a separator; a path without one yields "".
-				int part = this.filePath.LastIndexOf(@"\");
-				if( part > -1 )
-				{
-					return this.filePath.Substring(part + 1);
-				}
-				return "";
+				// The part after the last '\' or '/', or the whole path where it has neither.
+				int part = this.filePath.LastIndexOfAny(new char[] { '\\', '/' });
+				return this.filePath.Substring(part + 1);
 			}
 			return "";
 		}
@@ -95,9 +91,9 @@ namespace ionReaderLite
 			try
 			{
 				this.filePath = path;
-				// Only the last three characters are compared, case-sensitively, so "TXT" is
-				// rejected and a path shorter than three characters throws into the catch.
-				if (string.Compare(path.Substring(path.Length - 3), "txt") == 0)
+				// Only the last three characters are compared, ignoring case; a path shorter than
+				// three characters throws into the catch.
+				if (string.Compare(path.Substring(path.Length - 3), "txt", true) == 0)
 				{
 					System.IO.FileStream stream1 = new System.IO.FileStream(path, System.IO.FileMode.Open);
 					System.IO.StreamReader reader1 = new System.IO.StreamReader(stream1);
@@ -142,9 +138,7 @@ namespace ionReaderLite
 				this.dcText = text4;
 				text3 = text4.Replace("\n\r", " ");
 				this.dcText = text3;
-				// Tabs are removed rather than turned into spaces, so the final replace finds
-				// none.
-				text2 = text3.Replace("\t", "");
+				text2 = text3.Replace("\t", " ");
 				this.dcText = text2;
 				text1 = System.Text.RegularExpressions.Regex.Replace(text2, " +", " ");
 				this.dcText = text1;
@@ -175,8 +169,8 @@ namespace ionReaderLite
 				chArray1[0] = ' ';
 				text1 = this.dcText.Split(chArray1);
 				// Each word of CountLess characters or fewer is appended, after a space, to the
-				// last longer word. With CountLess 2, "the cat is on a mat" gives "the", "cat is
-				// on a", "mat".
+				// last longer word; those before the first longer word go in front of it. With
+				// CountLess 2, "the cat is on a mat" gives "the", "cat is on a", "mat".
 				if (this.DontCount)
 				{
 					int num4 = 0;
@@ -202,7 +196,7 @@ namespace ionReaderLite
 						}
 						else
 						{
-							textArray1[num2] = text1[num5];
+							textArray1[num2] = (textArray1[num2] + " " + text1[num5]).TrimStart(' ');
 							num1 = num2;
 							num2 = num2 + 1;
 						}

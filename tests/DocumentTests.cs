@@ -62,6 +62,7 @@ public class DocumentTests : IDisposable
 		Assert.True(doc.initilizeDoc(this.Write("story.txt", "one two\r\nthree   four"), 0));
 		Assert.True(doc.isFileLoaded());
 		Assert.Equal(new[] { "one", "two", "three", "four" }, doc.SplitDocument());
+		Assert.Equal("story.txt", doc.FileEndName());
 	}
 
 	[Fact]
@@ -85,5 +86,45 @@ public class DocumentTests : IDisposable
 		Assert.Equal("File Error", Caption(() => Assert.False(doc.initilizeDoc(this.Write("notes.doc", "words"), 0))));
 		Assert.False(doc.isFileLoaded());
 		Assert.Equal("", doc.FileEndName());
+	}
+
+	[Fact]
+	public void FormatStringTurnsTabsIntoSpaces()
+	{
+		Assert.Equal(new[] { "one", "two", "three" }, Words("one\ttwo  three", 0));
+	}
+
+	[Fact]
+	public void LoadFileIgnoresCaseOfExtension()
+	{
+		Assert.Null(Caption(() => Assert.True(new ionReaderDocument().initilizeDoc(this.Write("STORY.TXT", "words"), 0))));
+	}
+
+	[Fact]
+	public void FileEndNameTakesLastPartOfAnyPath()
+	{
+		string cwd = Environment.CurrentDirectory;
+		Environment.CurrentDirectory = this.dir;
+		try
+		{
+			// Under Mono a backslash is part of a file name, so both name files in this folder.
+			foreach (string path in new[] { "story.txt", @"C:\docs\story.txt" })
+			{
+				this.Write(path, "words");
+				ionReaderDocument doc = new ionReaderDocument();
+				Assert.True(doc.initilizeDoc(path, 0));
+				Assert.Equal("story.txt", doc.FileEndName());
+			}
+		}
+		finally
+		{
+			Environment.CurrentDirectory = cwd;
+		}
+	}
+
+	[Fact]
+	public void SplitDocumentKeepsShortWordsBeforeFirstLongerWord()
+	{
+		Assert.Equal(new[] { "I am here", "now" }, Words("I am here now", 2));
 	}
 }
