@@ -183,8 +183,8 @@ namespace ionReaderLite
 						num4 = num4 + 1;
 					}
 					// Sized by the longer words only; merged short words take no slot of their
-					// own.
-					string[] textArray1 = new string[num3];
+					// own, save one where no word is longer.
+					string[] textArray1 = new string[Math.Max(num3, 1)];
 					int num1 = 0;
 					int num2 = 0;
 					int num5 = 0;
@@ -192,7 +192,7 @@ namespace ionReaderLite
 					{
 						if (text1[num5].Length <= this.CountLess)
 						{
-							textArray1[num1] = textArray1[num1] + " " + text1[num5];
+							textArray1[num1] = (textArray1[num1] + " " + text1[num5]).TrimStart(' ');
 						}
 						else
 						{
