@@ -95,13 +95,13 @@ namespace ionReaderLite
 				// three characters throws into the catch.
 				if (string.Compare(path.Substring(path.Length - 3), "txt", true) == 0)
 				{
-					System.IO.FileStream stream1 = new System.IO.FileStream(path, System.IO.FileMode.Open);
-					System.IO.StreamReader reader1 = new System.IO.StreamReader(stream1);
-					string text1 = reader1.ReadToEnd();
+					System.IO.FileStream stream = new System.IO.FileStream(path, System.IO.FileMode.Open);
+					System.IO.StreamReader reader = new System.IO.StreamReader(stream);
+					string text = reader.ReadToEnd();
 					Application.DoEvents();
-					reader1.Close();
-					stream1.Close();
-					this.dcText = text1;
+					reader.Close();
+					stream.Close();
+					this.dcText = text;
 					return true;
 				}
 				MessageBox.Show("Unknown file type!", "File Error");
