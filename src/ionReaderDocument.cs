@@ -161,56 +161,56 @@ namespace ionReaderLite
 		/// </summary>
 		public string[] SplitDocument()
 		{
-			string[] text1 = null;
+			string[] words = null;
 			try
 			{
-				int num3 = 0;
+				int longWords = 0;
 				char[] chArray1 = new char[1];
 				chArray1[0] = ' ';
-				text1 = this.dcText.Split(chArray1);
+				words = this.dcText.Split(chArray1);
 				// Each word of CountLess characters or fewer is appended, after a space, to the
 				// last longer word; those before the first longer word go in front of it. With
 				// CountLess 2, "the cat is on a mat" gives "the", "cat is on a", "mat".
 				if (this.DontCount)
 				{
-					int num4 = 0;
-					while (num4 < text1.GetLength(0))
+					int i = 0;
+					while (i < words.GetLength(0))
 					{
-						if (text1[num4].Length > this.CountLess)
+						if (words[i].Length > this.CountLess)
 						{
-							num3 = num3 + 1;
+							longWords = longWords + 1;
 						}
-						num4 = num4 + 1;
+						i = i + 1;
 					}
 					// Sized by the longer words only; merged short words take no slot of their
 					// own, save one where no word is longer.
-					string[] textArray1 = new string[Math.Max(num3, 1)];
-					int num1 = 0;
-					int num2 = 0;
-					int num5 = 0;
-					while (num5 < text1.GetLength(0))
+					string[] merged = new string[Math.Max(longWords, 1)];
+					int lastLong = 0;
+					int nextSlot = 0;
+					int j = 0;
+					while (j < words.GetLength(0))
 					{
-						if (text1[num5].Length <= this.CountLess)
+						if (words[j].Length <= this.CountLess)
 						{
-							textArray1[num1] = (textArray1[num1] + " " + text1[num5]).TrimStart(' ');
+							merged[lastLong] = (merged[lastLong] + " " + words[j]).TrimStart(' ');
 						}
 						else
 						{
-							textArray1[num2] = (textArray1[num2] + " " + text1[num5]).TrimStart(' ');
-							num1 = num2;
-							num2 = num2 + 1;
+							merged[nextSlot] = (merged[nextSlot] + " " + words[j]).TrimStart(' ');
+							lastLong = nextSlot;
+							nextSlot = nextSlot + 1;
 						}
-						num5 = num5 + 1;
+						j = j + 1;
 					}
-					return textArray1;
+					return merged;
 				}
-				return text1;
+				return words;
 			}
 			catch (Exception)
 			{
 				MessageBox.Show("Error 1008: Could not condition file", "Error 1008");
 			}
-			return text1;
+			return words;
 		}
 		
 		#region IDisposable Members
