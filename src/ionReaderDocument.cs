@@ -165,9 +165,7 @@ namespace ionReaderLite
 			try
 			{
 				int longWords = 0;
-				char[] chArray1 = new char[1];
-				chArray1[0] = ' ';
-				words = this.dcText.Split(chArray1);
+				words = this.dcText.Split(' ');
 				// Each word of CountLess characters or fewer is appended, after a space, to the
 				// last longer word; those before the first longer word go in front of it. With
 				// CountLess 2, "the cat is on a mat" gives "the", "cat is on a", "mat".
